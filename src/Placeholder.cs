@@ -1,0 +1,9 @@
+/// <summary>
+/// Declares no members, so instances carry no state.
+/// </summary>
+internal class Placeholder
+{
+	public Placeholder()
+	{
+	}
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SettingsWindow : MonoBehaviour
+{
+    public delegate void SimpleDelegate();
+    /// <summary>
+    /// Raised after all saves are deleted, so listeners such as ZoneSelect can refresh from the
+    /// reset data.
+    /// </summary>
+    public static event SimpleDelegate OnResetGame;
+
+    public Slider musicVolumeSlider;
+    public Slider effectsVolumeSlider;
+
+    void OnEnable()
+    {
+        // Volume
+        musicVolumeSlider.value = PlayerPrefs.GetFloat("Music Volume");
+        // A missing key reads as 0, so a first launch shows both sliders at zero until the volumes
+        // are saved.
+        effectsVolumeSlider.value = PlayerPrefs.GetFloat("Effects Volume");
+    }
+
+    public void OnMusicVolumeValueChanged(float value)
+    {
+        PlayerPrefs.SetFloat("Music Volume", value);
+        // The value is saved first, so UpdateVolume reads the new setting.
+        Singleton<NeoDuoController>.Instance.UpdateVolume();
+    }
+
+    public void OnEffectsVolumeValueChanged(float value)
+    {
+        PlayerPrefs.SetFloat("Effects Volume", value);
+        Singleton<NeoDuoController>.Instance.UpdateVolume();
+    }
+
+    public void OnResetGameButtonPressed()
+    {
+        // Deletes the player, goal and statistics saves before notifying listeners, so listeners
+        // see the cleared state.
+        Singleton<Player>.Instance.DeleteSave();
+        Singleton<Goals>.Instance.DeleteSave();
+        Singleton<Statistics>.Instance.DeleteSave();
+
+        if (OnResetGame != null)
+            OnResetGame.Invoke();
+    }
+}
