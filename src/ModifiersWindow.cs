@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds references to the modifier objects. Toggling a modifier currently does nothing.
+/// Holds references to the modifier objects. Toggling a modifier turns its object on or off.
 /// </summary>
 public class ModifiersWindow : Singleton<ModifiersWindow>
 {
@@ -12,5 +12,7 @@ public class ModifiersWindow : Singleton<ModifiersWindow>
 
     public void ModifierToggled(int id)
     {
+        GameObject modifier = (Modifier)id == Modifier.OrbSpeedUp ? orbSpeedUp : extraOrb;
+        modifier.SetActive(!modifier.activeSelf);
     }
 }

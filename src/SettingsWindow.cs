@@ -16,10 +16,8 @@ public class SettingsWindow : MonoBehaviour
     void OnEnable()
     {
         // Volume
-        musicVolumeSlider.value = PlayerPrefs.GetFloat("Music Volume");
-        // A missing key reads as 0, so a first launch shows both sliders at zero until the volumes
-        // are saved.
-        effectsVolumeSlider.value = PlayerPrefs.GetFloat("Effects Volume");
+        musicVolumeSlider.value = PlayerPrefs.GetFloat("Music Volume", 1);
+        effectsVolumeSlider.value = PlayerPrefs.GetFloat("Effects Volume", 1);
     }
 
     public void OnMusicVolumeValueChanged(float value)
