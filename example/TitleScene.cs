@@ -35,6 +35,8 @@ public static class TitleScene
             Add(theme + " Background", background.transform, theme == Theme.Square);
         }
         Add(Constants.GameControllerName, null).AddComponent<GameController>();
+        // Goals listens for statistics from its Awake on, so it is in the scene from the start.
+        Add("Goals", null).AddComponent<Goals>();
 
         AudioManager audioManager = Add("Audio Manager", null).AddComponent<AudioManager>();
         audioManager.musicSource = Add("Music", audioManager.transform).AddComponent<AudioSource>();

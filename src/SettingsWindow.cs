@@ -35,11 +35,11 @@ public class SettingsWindow : MonoBehaviour
 
     public void OnResetGameButtonPressed()
     {
-        // Deletes the player, goal and statistics saves before notifying listeners, so listeners
-        // see the cleared state.
+        // Deletes the player, statistics and goal saves before notifying listeners, so listeners
+        // see the cleared state. Statistics go before goals, which are set up from them.
         Singleton<Player>.Instance.DeleteSave();
-        Singleton<Goals>.Instance.DeleteSave();
         Singleton<Statistics>.Instance.DeleteSave();
+        Singleton<Goals>.Instance.DeleteSave();
 
         if (OnResetGame != null)
             OnResetGame.Invoke();
