@@ -176,8 +176,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
     public void OnStoreButtonPressed()
     {
-        // Logs the same analytics event as the menu button.
-        Singleton<Analytics>.Instance.Event("gui:menu:pressed");
+        Singleton<Analytics>.Instance.Event("gui:store:pressed");
 
         Camera.main.transform.DOLocalMoveX(storePosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
