@@ -46,7 +46,7 @@ public class TitleTests : SceneTest
         }
         Assert.Equal(3, starts);
         Assert.Equal(3, completes);
-        Assert.True(Find("Star Background").activeSelf ^ Find("Square Background").activeSelf);
+        Assert.True(Find("Square Background").activeSelf && !Find("Star Background").activeSelf);
     }
 
     [Fact]
