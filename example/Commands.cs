@@ -46,8 +46,7 @@ public static class Commands
     /// </summary>
     public static string Press(string name)
     {
-        Button button = Host.Objects.Where(o => o.activeInHierarchy && o.name == name)
-            .Select(o => o.GetComponent<Button>()).FirstOrDefault(b => b != null);
+        Button button = Showing<Button>(name);
         if (button == null)
             return "No button named " + name + " is showing.";
         if (!button.enabled)
@@ -60,8 +59,7 @@ public static class Commands
 
     public static string Slide(string name, float value)
     {
-        Slider slider = Host.Objects.Where(o => o.activeInHierarchy && o.name == name)
-            .Select(o => o.GetComponent<Slider>()).FirstOrDefault(s => s != null);
+        Slider slider = Showing<Slider>(name);
         if (slider == null)
             return "No slider named " + name + " is showing.";
         slider.value = value;
@@ -87,6 +85,15 @@ public static class Commands
         Console.WriteLine("Buttons: " + string.Join(", ", Host.Objects
             .Where(o => o.activeInHierarchy && o.GetComponent<Button>() is Button b && b.enabled && b.interactable)
             .Select(o => o.name)));
+    }
+
+    /// <summary>
+    /// The T on the active object of that name, or null.
+    /// </summary>
+    private static T Showing<T>(string name) where T : Component
+    {
+        return Host.Objects.Where(o => o.activeInHierarchy && o.name == name)
+            .Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
     }
 
     private static bool TryParse(string text, out float value)
