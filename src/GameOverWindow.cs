@@ -218,7 +218,7 @@ public class GameOverWindow : MonoBehaviour
         int reward = 100;
 
         Singleton<Player>.Instance.OrbFragments += reward;
-        Singleton<Analytics>.Instance.ResourceEvent(GAResourceFlowType.Source, "frags", reward, "reward", "videoAd");
+        Singleton<Analytics>.Instance.ResourceEvent(GAResourceFlowType.Source, "frags", reward, "reward", "review");
         UpdateFragCount();
         Singleton<ZoneSelect>.Instance.ContinueGame(zoneID, currentScore, currentWaveNumber);
         Singleton<Analytics>.Instance.Event("gameOver:review:completed");
@@ -231,6 +231,8 @@ public class GameOverWindow : MonoBehaviour
         Ads.OnRewardedAdFinished -= VideoWatched;
         Ads.OnRewardedAdFailed -= VideoFailed;
         Singleton<ZoneSelect>.Instance.ContinueGame(zoneID, currentScore, currentWaveNumber);
+
+        StartCoroutine(Deactivate());
     }
 
     private void VideoFailed()

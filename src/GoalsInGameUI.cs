@@ -19,6 +19,7 @@ public class GoalsInGameUI : MonoBehaviour {
     private void OnEnable()
     {
         var rectTransform = GetComponent<RectTransform>();
+        rectTransform.DOKill();
 
         if (Singleton<Player>.Instance.Level == Singleton<Player>.Instance.MaxLevel())
         {

@@ -81,11 +81,11 @@ public class ThemeWindow : MonoBehaviour
         if (background.Theme == (Theme)themeID)
             return;
 
-        // Exclusive is not re-enabled here, and no case below handles it.
         square.interactable = true;
         triangle.interactable = true;
         star.interactable = true;
         torus.interactable = true;
+        exclusive.interactable = true;
 
         switch ((Theme)themeID)
         {
@@ -117,6 +117,11 @@ public class ThemeWindow : MonoBehaviour
                 torusExplosion.SetActive(true);
                 torus.interactable = false;
                 MoveHighlight(torus);
+                break;
+
+            default:
+                exclusive.interactable = false;
+                MoveHighlight(exclusive);
                 break;
         }
 

@@ -166,8 +166,10 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
 
         // Stops any pending coroutine that would deactivate screens, so the screen being opened is
-        // not hidden again.
-        StopAllCoroutines();
+        // not hidden again; a zone slide still runs to its end.
+        StopCoroutine("DeactivateMenu");
+        StopCoroutine("DeactivateGameOver");
+        StopCoroutine("DeactivateMenuAndGame");
 
         menuScreen.SetActive(true);
 
@@ -181,7 +183,9 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.transform.DOLocalMoveX(storePosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
 
-        StopAllCoroutines();
+        StopCoroutine("DeactivateMenu");
+        StopCoroutine("DeactivateGameOver");
+        StopCoroutine("DeactivateMenuAndGame");
 
         storeScreen.SetActive(true);
 
@@ -195,7 +199,9 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.transform.DOLocalMoveX(getMoreOrbsPosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
 
-        StopAllCoroutines();
+        StopCoroutine("DeactivateMenu");
+        StopCoroutine("DeactivateGameOver");
+        StopCoroutine("DeactivateMenuAndGame");
 
         getMoreOrbsScreen.SetActive(true);
 
@@ -208,7 +214,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
         Singleton<AudioManager>.Instance.Play("UI Alternate Click", 1, 1);
 
-        // Started by name so that StopAllCoroutines can cancel it.
+        // Started by name so that StopCoroutine can cancel it.
         StartCoroutine("DeactivateMenu");
     }
 
@@ -408,7 +414,9 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = true;
 
         // Cancels any pending deactivation from a previous return, so it cannot hide the new game.
-        StopAllCoroutines();
+        StopCoroutine("DeactivateMenu");
+        StopCoroutine("DeactivateGameOver");
+        StopCoroutine("DeactivateMenuAndGame");
 
         // Clears any leftover orbs and pickups before the game object is re-enabled.
         CleanUpGame();

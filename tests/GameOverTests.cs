@@ -110,6 +110,8 @@ public class GameOverTests : SceneTest
         Press("Watch Video");
         Assert.Contains("Analytics event: game:started:zone1", TakeOutput());
         Assert.Equal(700, Game.Score);
+        Host.Advance(1);
+        Assert.False(ZoneSelect.gameOver.activeSelf);
         GameOver();
         Assert.False(Find("Watch Video").activeSelf);
 

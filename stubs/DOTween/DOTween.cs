@@ -28,7 +28,7 @@ namespace DG.Tweening
     /// </summary>
     public class Tween
     {
-        private readonly UnityEngine.Object target;
+        internal readonly UnityEngine.Object target;
         private readonly Func<Action<float>> setup;
         private readonly float duration;
         private readonly double createdAt = UnityEngine.Host.Now;
@@ -144,6 +144,14 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
+        /// <summary>
+        /// Ends the tweens of this target where they stand and says how many there were.
+        /// </summary>
+        public static int DOKill(this Component target)
+        {
+            return DOTween.tweens.RemoveAll(tween => tween.target == target);
+        }
+
         public static Tween DOFade(this Image target, float endValue, float duration)
         {
             return new Tween(target, duration, () =>

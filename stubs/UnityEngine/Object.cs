@@ -232,7 +232,15 @@ namespace UnityEngine
         /// </summary>
         public void StartCoroutine(string methodName)
         {
-            StartCoroutine((IEnumerator)Host.FindMethod(GetType(), methodName).Invoke(this, null));
+            Host.StartCoroutine(this, (IEnumerator)Host.FindMethod(GetType(), methodName).Invoke(this, null), methodName);
+        }
+
+        /// <summary>
+        /// Stops the coroutines that were started by this method name.
+        /// </summary>
+        public void StopCoroutine(string methodName)
+        {
+            Host.StopCoroutines(this, methodName);
         }
 
         public void StopAllCoroutines()
