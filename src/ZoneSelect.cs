@@ -166,10 +166,8 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
 
         // Stops any pending coroutine that would deactivate screens, so the screen being opened is
-        // not hidden again; a zone slide still runs to its end.
-        StopCoroutine("DeactivateMenu");
-        StopCoroutine("DeactivateGameOver");
-        StopCoroutine("DeactivateMenuAndGame");
+        // not hidden again.
+        StopDeactivating();
 
         menuScreen.SetActive(true);
 
@@ -183,9 +181,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.transform.DOLocalMoveX(storePosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
 
-        StopCoroutine("DeactivateMenu");
-        StopCoroutine("DeactivateGameOver");
-        StopCoroutine("DeactivateMenuAndGame");
+        StopDeactivating();
 
         storeScreen.SetActive(true);
 
@@ -199,9 +195,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.transform.DOLocalMoveX(getMoreOrbsPosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
 
-        StopCoroutine("DeactivateMenu");
-        StopCoroutine("DeactivateGameOver");
-        StopCoroutine("DeactivateMenuAndGame");
+        StopDeactivating();
 
         getMoreOrbsScreen.SetActive(true);
 
@@ -216,6 +210,16 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
         // Started by name so that StopCoroutine can cancel it.
         StartCoroutine("DeactivateMenu");
+    }
+
+    /// <summary>
+    /// Stops the pending screen deactivations, which are started by name; a zone slide runs on.
+    /// </summary>
+    void StopDeactivating()
+    {
+        StopCoroutine("DeactivateMenu");
+        StopCoroutine("DeactivateGameOver");
+        StopCoroutine("DeactivateMenuAndGame");
     }
 
     IEnumerator DeactivateMenu()
@@ -414,9 +418,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = true;
 
         // Cancels any pending deactivation from a previous return, so it cannot hide the new game.
-        StopCoroutine("DeactivateMenu");
-        StopCoroutine("DeactivateGameOver");
-        StopCoroutine("DeactivateMenuAndGame");
+        StopDeactivating();
 
         // Clears any leftover orbs and pickups before the game object is re-enabled.
         CleanUpGame();
