@@ -24,7 +24,7 @@ public class Goals : Singleton<Goals>
     /// Three goals per level in level order; a goal's ID is its index here, so level n uses IDs
     /// (n-1)*3 to (n-1)*3+2.
     /// </summary>
-    private Goal[] goalsData = new Goal[]
+    private Goal[] goals = new Goal[]
     {
         new Goal(1, "GOALS/GOAL_1_1", GoalType.ReachValue, Statistic.WavesCompletedThisGame, 1),
         new Goal(1, "GOALS/GOAL_1_2", GoalType.ReachValue, Statistic.PickupsCollected, 10),
@@ -189,9 +189,9 @@ public class Goals : Singleton<Goals>
             {
                 // ReachValue goals whose statistic already meets the target start completed;
                 // PerformTask goals always start incomplete.
-                if (goalsData[currentGoal.GoalID].GoalType == GoalType.ReachValue)
+                if (goals[currentGoal.GoalID].GoalType == GoalType.ReachValue)
                 {
-                    if (Singleton<Statistics>.Instance.GetStatistic(goalsData[currentGoal.GoalID].Statistic) >= goalsData[currentGoal.GoalID].GoalValue)
+                    if (Singleton<Statistics>.Instance.GetStatistic(goals[currentGoal.GoalID].Statistic) >= goals[currentGoal.GoalID].GoalValue)
                     {
                         currentGoal.Completed = true;
                     }
@@ -244,7 +244,7 @@ public class Goals : Singleton<Goals>
         }
 
         // goalNumber is 1-based, matching GetGoalID.
-        return new GoalInfo(goalsData[currentGoals[goalNumber - 1].GoalID].Description,
+        return new GoalInfo(goals[currentGoals[goalNumber - 1].GoalID].Description,
             currentGoals[goalNumber - 1].Completed);
     }
 
@@ -260,14 +260,14 @@ public class Goals : Singleton<Goals>
         {
             if(!currentGoal.Completed && !goalsCompletedThisGame.Contains(currentGoal.GoalID))
             {
-                if (goalsData[currentGoal.GoalID].Statistic == statistic)
+                if (goals[currentGoal.GoalID].Statistic == statistic)
                 {
                     bool taskComplete = false;
-                    switch (goalsData[currentGoal.GoalID].GoalType)
+                    switch (goals[currentGoal.GoalID].GoalType)
                     {
                         // if a statistic reaching a certain value
                         case GoalType.ReachValue:
-                            if (newValue >= goalsData[currentGoal.GoalID].GoalValue)
+                            if (newValue >= goals[currentGoal.GoalID].GoalValue)
                             {
                                 taskComplete = true;
                             }
