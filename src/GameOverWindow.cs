@@ -92,17 +92,15 @@ public class GameOverWindow : MonoBehaviour
         // Continue Cost
         continueButton.gameObject.SetActive(true);
         continueCost.text = ContinueAmount().ToString("N0");
-        Color nickColor = Color.red;
+        Color outlineColour = Color.red;
         // Outline turns green only when the player can afford the continue, otherwise it stays
         // red.
         if (Singleton<Player>.Instance.OrbFragments >= ContinueAmount())
         {
-            nickColor = Color.green;
-
-            nickColor = Color.green;
+            outlineColour = Color.green;
         }
-        continueText.gameObject.GetComponent<NicerOutline>().effectColor = nickColor;
-        continueCost.gameObject.GetComponent<NicerOutline>().effectColor = nickColor;
+        continueText.gameObject.GetComponent<NicerOutline>().effectColor = outlineColour;
+        continueCost.gameObject.GetComponent<NicerOutline>().effectColor = outlineColour;
 
         UpdateFragCount();
     }

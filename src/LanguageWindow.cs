@@ -12,7 +12,7 @@ public class LanguageWindow : MonoBehaviour
     public Transform contentParent;
 
     /// <summary>
-    /// This array and languageName are parallel and must stay the same length and order. Index i in
+    /// This array and languageNames are parallel and must stay the same length and order. Index i in
     /// one is the display name for index i in the other. An entry here must match an I2 language
     /// name for SetLanguage to have any effect.
     /// </summary>
@@ -23,7 +23,7 @@ public class LanguageWindow : MonoBehaviour
         "Greek", "Serbian", "Swahili", "Thai", "Indonesian", "Armenian", "Arabic", "German", "French (Belgium)", "Turkish", "Vietnamese", "Hungarian", "Urdu", "Catalan"
     };
 
-    private readonly string[] languageName =
+    private readonly string[] languageNames =
         { "English", "中文", "dansk", "Hrvatski", "Nederlands", "français", "italiano", "suomi", "polski", "Русский язык", "português", "español", "svenska",
         "日本語", "한국어", "Português do Brasil", "汉语", "हिन्दी", "українська мова", "Wikang Filipino", "Hebrew", "norsk", "română",
         "ਪੰਜਾਬੀ / ﺏﺎﺠﻨﭘ", "Esperanto", "ελληνικά", "српски језик", "Kiswahili", "ภาษาไทย", "Bahasa Indonesia", "Հայերէն",
@@ -37,13 +37,13 @@ public class LanguageWindow : MonoBehaviour
         {
             // Button colours alternate between colours[0] and colours[1], so the colours array
             // needs at least two entries.
-            CreateButton(languages[i], languageName[i], i, colours[i % 2]);
+            CreateButton(languages[i], languageNames[i], i, colours[i % 2]);
         }
     }
 
     private void CreateButton(string buttonName, string buttonTitle, int id, Color colour)
     {
-        GameObject obj = Instantiate(languagePrefab) as GameObject;
+        GameObject obj = Instantiate(languagePrefab);
 
         obj.transform.SetParent(contentParent, false);
         obj.transform.localScale = Vector3.one;

@@ -47,10 +47,10 @@ public class StatsWindow : MonoBehaviour
     private string ConvertToFormattedTime(int totalSecs)
     {
         int hours = totalSecs / 3600;
-        int totalSecs2 = totalSecs - hours * 3600;
-        int mins = totalSecs2 / 60;
-        totalSecs2 = totalSecs2 - mins * 60;
-        int secs = totalSecs2;
+        int remainingSecs = totalSecs - hours * 3600;
+        int mins = remainingSecs / 60;
+        remainingSecs = remainingSecs - mins * 60;
+        int secs = remainingSecs;
 
         string result = string.Empty;
 
