@@ -158,12 +158,12 @@ public class GoalsWindow : MonoBehaviour
             // A completed objective is faded to about 20% alpha (50/255) and its outline is
             // removed.
             colour.a = 50.0f / 255.0f;
-            objective.GetComponent<UnityEngine.UI.NicerOutline>().enabled = false;
+            objective.GetComponent<NicerOutline>().enabled = false;
         }
         else
         {
             colour.a = 1f;
-            objective.GetComponent<UnityEngine.UI.NicerOutline>().enabled = true;
+            objective.GetComponent<NicerOutline>().enabled = true;
         }
 
         objective.color = colour;

@@ -239,7 +239,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
         Singleton<EveryplayHelper>.Instance.MoveFacecamForTitle();
         Singleton<AudioManager>.Instance.OnReturnToTitlescreen();
         
-        cameraTarget.position = titlePosition; ;
+        cameraTarget.position = titlePosition;
 
         StartCoroutine("DeactivateGameOver");
     }
@@ -460,7 +460,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
             GameOverWindow.continuesUsed = 0;
             GameOverWindow.videoWatched = false;
 
-            cameraTarget.position = titlePosition; ;
+            cameraTarget.position = titlePosition;
             Singleton<AudioManager>.Instance.OnReturnToTitlescreen();
             Singleton<EveryplayHelper>.Instance.MoveFacecamForTitle();
 
