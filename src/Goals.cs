@@ -26,41 +26,41 @@ public class Goals : Singleton<Goals>
     /// </summary>
     private Goal[] goals = new Goal[]
     {
-        new Goal(1, "GOALS/GOAL_1_1", GoalType.ReachValue, Statistic.WavesCompletedThisGame, 1),
-        new Goal(1, "GOALS/GOAL_1_2", GoalType.ReachValue, Statistic.PickupsCollected, 10),
-        new Goal(1, "GOALS/GOAL_1_3", GoalType.ReachValue, Statistic.TimeAliveThisGame, 20),
+        new Goal(1, Constants.localGoal_1_1, GoalType.ReachValue, Statistic.WavesCompletedThisGame, 1),
+        new Goal(1, Constants.localGoal_1_2, GoalType.ReachValue, Statistic.PickupsCollected, 10),
+        new Goal(1, Constants.localGoal_1_3, GoalType.ReachValue, Statistic.TimeAliveThisGame, 20),
 
-        new Goal(2, "GOALS/GOAL_2_1", GoalType.ReachValue, Statistic.WavesCompleted, 5),
-        new Goal(2, "GOALS/GOAL_2_2", GoalType.ReachValue, Statistic.PickupsCollectedThisGame, 10),
-        new Goal(2, "GOALS/GOAL_2_3", GoalType.PerformTask, Statistic.WallBounces),
+        new Goal(2, Constants.localGoal_2_1, GoalType.ReachValue, Statistic.WavesCompleted, 5),
+        new Goal(2, Constants.localGoal_2_2, GoalType.ReachValue, Statistic.PickupsCollectedThisGame, 10),
+        new Goal(2, Constants.localGoal_2_3, GoalType.PerformTask, Statistic.WallBounces),
 
-        new Goal(3, "GOALS/GOAL_3_1", GoalType.ReachValue, Statistic.WavesCompletedThisGame, 2),
-        new Goal(3, "GOALS/GOAL_3_2", GoalType.PerformTask, Statistic.OrbWithOrbCollisions),
-        new Goal(3, "GOALS/GOAL_3_3", GoalType.ReachValue, Statistic.TotalTimeAlive, 300),
+        new Goal(3, Constants.localGoal_3_1, GoalType.ReachValue, Statistic.WavesCompletedThisGame, 2),
+        new Goal(3, Constants.localGoal_3_2, GoalType.PerformTask, Statistic.OrbWithOrbCollisions),
+        new Goal(3, Constants.localGoal_3_3, GoalType.ReachValue, Statistic.TotalTimeAlive, 300),
 
-        new Goal(4, "GOALS/GOAL_4_1", GoalType.ReachValue, Statistic.WavesCompletedThisGame, 4),
-        new Goal(4, "GOALS/GOAL_4_2", GoalType.ReachValue, Statistic.GamesPlayed, 50),
-        new Goal(4, "GOALS/GOAL_4_3", GoalType.ReachValue, Statistic.EnemiesExploded, 200),
+        new Goal(4, Constants.localGoal_4_1, GoalType.ReachValue, Statistic.WavesCompletedThisGame, 4),
+        new Goal(4, Constants.localGoal_4_2, GoalType.ReachValue, Statistic.GamesPlayed, 50),
+        new Goal(4, Constants.localGoal_4_3, GoalType.ReachValue, Statistic.EnemiesExploded, 200),
 
-        new Goal(5, "GOALS/GOAL_5_1", GoalType.ReachValue, Statistic.TimeAliveThisGame, 120),
-        new Goal(5, "GOALS/GOAL_5_2", GoalType.PerformTask, Statistic.CloseCalls),
-        new Goal(5, "GOALS/GOAL_5_3", GoalType.ReachValue, Statistic.TotalTimeAlive, 600),
+        new Goal(5, Constants.localGoal_5_1, GoalType.ReachValue, Statistic.TimeAliveThisGame, 120),
+        new Goal(5, Constants.localGoal_5_2, GoalType.PerformTask, Statistic.CloseCalls),
+        new Goal(5, Constants.localGoal_5_3, GoalType.ReachValue, Statistic.TotalTimeAlive, 600),
 
-        new Goal(6, "GOALS/GOAL_6_1", GoalType.ReachValue, Statistic.TotalTimeAlive, 1800),
-        new Goal(6, "GOALS/GOAL_6_2", GoalType.ReachValue, Statistic.OrbWithOrbCollisions, 20),
-        new Goal(6, "GOALS/GOAL_6_3", GoalType.ReachValue, Statistic.CloseCalls, 15),
+        new Goal(6, Constants.localGoal_6_1, GoalType.ReachValue, Statistic.TotalTimeAlive, 1800),
+        new Goal(6, Constants.localGoal_6_2, GoalType.ReachValue, Statistic.OrbWithOrbCollisions, 20),
+        new Goal(6, Constants.localGoal_6_3, GoalType.ReachValue, Statistic.CloseCalls, 15),
 
-        new Goal(7, "GOALS/GOAL_7_1", GoalType.ReachValue, Statistic.WavesCompletedThisGame, 7),
-        new Goal(7, "GOALS/GOAL_7_2", GoalType.ReachValue, Statistic.GamesPlayed, 100),
-        new Goal(7, "GOALS/GOAL_7_3", GoalType.ReachValue, Statistic.EnemiesExploded, 500),
+        new Goal(7, Constants.localGoal_7_1, GoalType.ReachValue, Statistic.WavesCompletedThisGame, 7),
+        new Goal(7, Constants.localGoal_7_2, GoalType.ReachValue, Statistic.GamesPlayed, 100),
+        new Goal(7, Constants.localGoal_7_3, GoalType.ReachValue, Statistic.EnemiesExploded, 500),
 
-        new Goal(8, "GOALS/GOAL_8_1", GoalType.ReachValue, Statistic.TimeAliveThisGame, 300),
-        new Goal(8, "GOALS/GOAL_8_2", GoalType.ReachValue, Statistic.OrbWithEnemyCollisions, 50),
-        new Goal(8, "GOALS/GOAL_8_3", GoalType.ReachValue, Statistic.WallBounces, 50),
+        new Goal(8, Constants.localGoal_8_1, GoalType.ReachValue, Statistic.TimeAliveThisGame, 300),
+        new Goal(8, Constants.localGoal_8_2, GoalType.ReachValue, Statistic.OrbWithEnemyCollisions, 50),
+        new Goal(8, Constants.localGoal_8_3, GoalType.ReachValue, Statistic.WallBounces, 50),
 
-        new Goal(9, "GOALS/GOAL_9_1", GoalType.ReachValue, Statistic.WavesCompletedThisGame, 9),
-        new Goal(9, "GOALS/GOAL_9_2", GoalType.ReachValue, Statistic.EnemiesExploded, 1000),
-        new Goal(9, "GOALS/GOAL_9_3", GoalType.ReachValue, Statistic.CloseCalls, 50),
+        new Goal(9, Constants.localGoal_9_1, GoalType.ReachValue, Statistic.WavesCompletedThisGame, 9),
+        new Goal(9, Constants.localGoal_9_2, GoalType.ReachValue, Statistic.EnemiesExploded, 1000),
+        new Goal(9, Constants.localGoal_9_3, GoalType.ReachValue, Statistic.CloseCalls, 50),
     };
 
     protected Goals()
@@ -282,17 +282,17 @@ public class Goals : Singleton<Goals>
                     if (taskComplete)
                     {
                         goalsCompletedThisGame.Add(currentGoal.GoalID);
-                        Singleton<NotificationManager>.Instance.AddNotification("GOAL_COMPLETED", Color.green);
+                        Singleton<NotificationManager>.Instance.AddNotification(Constants.localGoalCompleted, Color.green);
                         // Plays the level-up cue as soon as the last goal is met, although the
                         // level is only advanced in ApplyCompletedGoals.
                         if (AreAllGoalsCompleted())
                         {
-                            Singleton<NotificationManager>.Instance.AddNotification("LEVEL_UP", new Color(1f, 0.48235294118f, 0f));
-                            Singleton<AudioManager>.Instance.Play("Level Completed");
+                            Singleton<NotificationManager>.Instance.AddNotification(Constants.localLevelUp, new Color(1f, 0.48235294118f, 0f));
+                            Singleton<AudioManager>.Instance.Play(Constants.levelCompletedSound);
                         }
                         else
                         {
-                            Singleton<AudioManager>.Instance.Play("Goal Completed");
+                            Singleton<AudioManager>.Instance.Play(Constants.goalCompletedSound);
                         }
                         Singleton<SaveManager>.Instance.SetDirty();
                     }

@@ -120,7 +120,7 @@ public class GoalsWindow : MonoBehaviour
                 yield return new WaitForSeconds(0.8f);
                 SetStarState(i, true);
                 SetObjectiveColour(objectives[i - 1], true);
-                Singleton<AudioManager>.Instance.Play("Goal Completed", 1, 1);
+                Singleton<AudioManager>.Instance.Play(Constants.goalCompletedSound, 1, 1);
             }
         }
 
@@ -138,7 +138,7 @@ public class GoalsWindow : MonoBehaviour
             yield return new WaitForSeconds(0.8f);
             // Redraws the window for the new level's goals after the level-up.
             UpdateWindow();        
-            Singleton<AudioManager>.Instance.Play("Level Completed", 1, 1);
+            Singleton<AudioManager>.Instance.Play(Constants.levelCompletedSound, 1, 1);
         }
 
         // OK is re-enabled only when the coroutine reaches its end. If the object is disabled

@@ -11,30 +11,30 @@ public class Hint : MonoBehaviour {
     /// </summary>
     private string[] hints = new string[]
     {
-        "HINTS/HINT1",
-        "HINTS/HINT2",
-        "HINTS/HINT3",
-        "HINTS/HINT4",
-        "HINTS/HINT5",
-        "HINTS/HINT6",
-        "HINTS/HINT7",
-        "HINTS/HINT8",
-        "HINTS/HINT9",
-        "HINTS/HINT10"
+        Constants.localHint1,
+        Constants.localHint2,
+        Constants.localHint3,
+        Constants.localHint4,
+        Constants.localHint5,
+        Constants.localHint6,
+        Constants.localHint7,
+        Constants.localHint8,
+        Constants.localHint9,
+        Constants.localHint10
     };
 
     private string[] hintTitles = new string[]
     {
-        "HINTS/HINT1TITLE",
-        "HINTS/HINT2TITLE",
-        "HINTS/HINT3TITLE",
-        "HINTS/HINT4TITLE",
-        "HINTS/HINT5TITLE",
-        "HINTS/HINT6TITLE",
-        "HINTS/HINT7TITLE",
-        "HINTS/HINT8TITLE",
-        "HINTS/HINT9TITLE",
-        "HINTS/HINT10TITLE"
+        Constants.localHint1Title,
+        Constants.localHint2Title,
+        Constants.localHint3Title,
+        Constants.localHint4Title,
+        Constants.localHint5Title,
+        Constants.localHint6Title,
+        Constants.localHint7Title,
+        Constants.localHint8Title,
+        Constants.localHint9Title,
+        Constants.localHint10Title
     };
 
     private int currentHintID = 1;
