@@ -111,7 +111,7 @@ public class GameOverWindow : MonoBehaviour
         // completes.
         if (!shaking)
         {
-            Singleton<AudioManager>.Instance.Play("UI Zone Unlock Denied");
+            Singleton<AudioManager>.Instance.Play(Constants.uiZoneUnlockDeniedSound);
             continueButton.GetComponent<RectTransform>().DOShakeAnchorPos(0.5f, 25, 10, 90, false, true).OnComplete(ShakeComplete);
             shaking = true;
         }
@@ -139,15 +139,15 @@ public class GameOverWindow : MonoBehaviour
         int continueAmount = ContinueAmount();
         if (Singleton<Player>.Instance.OrbFragments >= continueAmount)
         {
-            Singleton<AudioManager>.Instance.Play("UI Zone Start Click");
-            Singleton<Analytics>.Instance.ResourceEvent(GAResourceFlowType.Sink, "frags", continueAmount, "inGame", "continue");
+            Singleton<AudioManager>.Instance.Play(Constants.uiZoneStartButtonSound);
+            Singleton<Analytics>.Instance.ResourceEvent(GAResourceFlowType.Sink, Constants.GAResourceCurrencyFrags, continueAmount, Constants.GAResourceItemTypeInGame, Constants.GAResourceItemIDContinue);
             // Fragments are taken before the game resumes and continuesUsed rises after, so the
             // price charged is the one shown.
             Singleton<Player>.Instance.OrbFragments -= continueAmount;
             UpdateFragCount();
             Singleton<ZoneSelect>.Instance.ContinueGame(zoneID, currentScore, currentWaveNumber);
             continuesUsed++;
-            Singleton<Analytics>.Instance.Event("gameOver:continue:frags");
+            Singleton<Analytics>.Instance.Event(Constants.GAEventGameOverContinueFrags);
 
             // Hides the window after one second so the button sound and transition can play first.
             StartCoroutine(Deactivate());
@@ -161,7 +161,7 @@ public class GameOverWindow : MonoBehaviour
     public void OnEveryplayShareButtonPressed()
     {
         Singleton<EveryplayHelper>.Instance.ShowSharingModal();
-        Singleton<Analytics>.Instance.Event("gameOver:share:video");
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGameOverShareVideo);
     }
 
     public void OnWatchVideoButtonPressed()
@@ -169,13 +169,13 @@ public class GameOverWindow : MonoBehaviour
         // Set on press, before the ad result is known, so the video option is offered once per run
         // even if the ad fails.
         videoWatched = true;
-        Singleton<AudioManager>.Instance.Play("UI Zone Start Click");
+        Singleton<AudioManager>.Instance.Play(Constants.uiZoneStartButtonSound);
         // Static events; both handlers unsubscribe in whichever callback fires so a later ad does
         // not resume this game again.
         Ads.OnRewardedAdFinished += VideoWatched;
         Ads.OnRewardedAdFailed += VideoFailed;
         Singleton<Ads>.Instance.ShowRewardedAd();
-        Singleton<Analytics>.Instance.Event("gameOver:continue:video");
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGameOverContinueVideo);
     }
 
     public void OnLeaveReviewButtonPressed()
@@ -183,7 +183,7 @@ public class GameOverWindow : MonoBehaviour
         reviewing = true;
         startReviewTime = System.DateTime.Now;
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.neoduo");
-        Singleton<Analytics>.Instance.Event("gameOver:review:started");
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGameOverReviewStarted);
     }
 
     /// <summary>
@@ -211,15 +211,15 @@ public class GameOverWindow : MonoBehaviour
         reviewing = false;
         Singleton<Player>.Instance.HasReviewed = true;
 
-        Singleton<AudioManager>.Instance.Play("UI Zone Start Click");
+        Singleton<AudioManager>.Instance.Play(Constants.uiZoneStartButtonSound);
 
         int reward = 100;
 
         Singleton<Player>.Instance.OrbFragments += reward;
-        Singleton<Analytics>.Instance.ResourceEvent(GAResourceFlowType.Source, "frags", reward, "reward", "review");
+        Singleton<Analytics>.Instance.ResourceEvent(GAResourceFlowType.Source, Constants.GAResourceCurrencyFrags, reward, Constants.GAResourceItemTypeReward, "review");
         UpdateFragCount();
         Singleton<ZoneSelect>.Instance.ContinueGame(zoneID, currentScore, currentWaveNumber);
-        Singleton<Analytics>.Instance.Event("gameOver:review:completed");
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGameOverReviewCompleted);
 
         StartCoroutine(Deactivate());
     }
@@ -244,7 +244,7 @@ public class GameOverWindow : MonoBehaviour
     /// </summary>
     public void OnGoalsOKButtonPressed()
     {
-        Singleton<AudioManager>.Instance.Play("UI Zone Button Click");
+        Singleton<AudioManager>.Instance.Play(Constants.uiZoneButtonSound);
         if (showGameOverUI)
         {
             gameOverUI.SetActive(true);
@@ -262,7 +262,7 @@ public class GameOverWindow : MonoBehaviour
         // Restarting begins a fresh run, so continue pricing and the video offer reset.
         continuesUsed = 0;
         videoWatched = false;
-        Singleton<AudioManager>.Instance.Play("UI Zone Button Click");
+        Singleton<AudioManager>.Instance.Play(Constants.uiZoneButtonSound);
         Singleton<ZoneSelect>.Instance.StartGame(zoneID);
         StartCoroutine(Deactivate());
     }
@@ -281,7 +281,7 @@ public class GameOverWindow : MonoBehaviour
     {
         continuesUsed = 0;
         videoWatched = false;
-        Singleton<AudioManager>.Instance.Play("UI Zone Button Click");
+        Singleton<AudioManager>.Instance.Play(Constants.uiZoneButtonSound);
         Singleton<ZoneSelect>.Instance.ReturnFromGameOver();
     }
 

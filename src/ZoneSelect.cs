@@ -146,21 +146,21 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
     public void OnGameCenterButtonPressed()
     {
-        Singleton<Analytics>.Instance.Event("gui:leaderBoard:pressed");
-        Singleton<AudioManager>.Instance.Play("UI Alternate Click", 1, 1);
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGUILeaderBoardPressed);
+        Singleton<AudioManager>.Instance.Play(Constants.uiAlternateClickSound, 1, 1);
         Singleton<GameCenter>.Instance.ShowLeaderboard();
     }
 
     public void OnAchievementsButtonPressed()
     {
-        Singleton<Analytics>.Instance.Event("gui:achievements:pressed");
-        Singleton<AudioManager>.Instance.Play("UI Alternate Click", 1, 1);
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGUIAchievementsPressed);
+        Singleton<AudioManager>.Instance.Play(Constants.uiAlternateClickSound, 1, 1);
         Singleton<GameCenter>.Instance.ShowAchievements();
     }
 
     public void OnMenuButtonPressed()
     {
-        Singleton<Analytics>.Instance.Event("gui:menu:pressed");
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGUIMenuPressed);
 
         Camera.main.transform.DOLocalMoveX(menuPosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
@@ -171,12 +171,12 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
         menuScreen.SetActive(true);
 
-        Singleton<AudioManager>.Instance.Play("UI Button Click", 1, 1);
+        Singleton<AudioManager>.Instance.Play(Constants.uiButtonClickSound, 1, 1);
     }
 
     public void OnStoreButtonPressed()
     {
-        Singleton<Analytics>.Instance.Event("gui:store:pressed");
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGUIStorePressed);
 
         Camera.main.transform.DOLocalMoveX(storePosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
@@ -185,12 +185,12 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
         storeScreen.SetActive(true);
 
-        Singleton<AudioManager>.Instance.Play("UI Button Click", 1, 1);
+        Singleton<AudioManager>.Instance.Play(Constants.uiButtonClickSound, 1, 1);
     }
 
     public void OnGetMoreOrbsButtonPressed()
     {
-        Singleton<Analytics>.Instance.Event("gui:realMoneyStore:pressed");
+        Singleton<Analytics>.Instance.Event(Constants.GAEventGUIRealMoneyStorePressed);
 
         Camera.main.transform.DOLocalMoveX(getMoreOrbsPosition.x, moveDuration).SetEase(Ease.InOutQuad);
         Camera.main.GetComponent<UnityStandardAssets._2D.Camera2DFollow>().enabled = false;
@@ -199,14 +199,14 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
         getMoreOrbsScreen.SetActive(true);
 
-        Singleton<AudioManager>.Instance.Play("UI Button Click", 1, 1);
+        Singleton<AudioManager>.Instance.Play(Constants.uiButtonClickSound, 1, 1);
     }
 
     public void ReturnFromMenu()
     {
         Camera.main.transform.DOLocalMoveX(titlePosition.x, moveDuration).SetEase(Ease.InOutQuad);
 
-        Singleton<AudioManager>.Instance.Play("UI Alternate Click", 1, 1);
+        Singleton<AudioManager>.Instance.Play(Constants.uiAlternateClickSound, 1, 1);
 
         // Started by name so that StopCoroutine can cancel it.
         StartCoroutine("DeactivateMenu");
@@ -267,7 +267,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
         if (OnMoveStart != null)
             OnMoveStart.Invoke();
         
-        Singleton<AudioManager>.Instance.Play("UI Zone Button Click", 1, 1);
+        Singleton<AudioManager>.Instance.Play(Constants.uiZoneButtonSound, 1, 1);
 
         var currentZoneRect = currentZone.GetComponent<RectTransform>();
         var newZoneRect = newZone.GetComponent<RectTransform>();
@@ -380,7 +380,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
     public void OnZoneStartButtonPressed(int zoneID)
     {
-        Singleton<AudioManager>.Instance.Play("UI Zone Start Click", 1, 1);
+        Singleton<AudioManager>.Instance.Play(Constants.uiZoneStartButtonSound, 1, 1);
         // The int from the UI is cast straight to ZoneID, so the button values must match that
         // enum.
         StartGame((ZoneID)zoneID);
@@ -396,16 +396,16 @@ public class ZoneSelect : Singleton<ZoneSelect>
             switch (zoneID)
             {
                 case ZoneID.ZoneOne:
-                    eventID = "game:started:zone1";
+                    eventID = Constants.GAEventGameStartedZone1;
                     break;
                 case ZoneID.ZoneTwo:
-                    eventID = "game:started:zone2";
+                    eventID = Constants.GAEventGameStartedZone2;
                     break;
                 case ZoneID.ZoneThree:
-                    eventID = "game:started:zone3";
+                    eventID = Constants.GAEventGameStartedZone3;
                     break;
                 default:
-                    eventID = "game:started:zone4";
+                    eventID = Constants.GAEventGameStartedZone4;
                     break;
             }
 
@@ -496,19 +496,19 @@ public class ZoneSelect : Singleton<ZoneSelect>
         switch (Singleton<Player>.Instance.GetRank())
         {
             case Rank.Rookie:
-                term = "RANKS/ROOKIE";
+                term = Constants.localRankRookie;
                 break;
             case Rank.Pro:
-                term = "RANKS/PRO";
+                term = Constants.localRankPro;
                 break;
             case Rank.Expert:
-                term = "RANKS/EXPERT";
+                term = Constants.localRankExpert;
                 break;
             case Rank.Veteran:
-                term = "RANKS/VETERAN";
+                term = Constants.localRankVeteran;
                 break;
             default:
-                term = "RANKS/NEO_MASTER";
+                term = Constants.localRankNeoMaster;
                 break;
         }
 
