@@ -14,7 +14,7 @@ public class GridController : MonoBehaviour {
     private void Start ()
     {
         vectorGrid = GetComponent<VectorGrid>();
-        gameController = GameObject.Find("Game Controller").GetComponent<GameController>();
+        gameController = GameObject.Find(Constants.GameControllerName).GetComponent<GameController>();
     }
 
     /// <summary>
@@ -38,24 +38,24 @@ public class GridController : MonoBehaviour {
 
         // The effect is moved onto the wall line and clamped within the wall's extent, keeping it
         // inside the arena; rebounders are matched by object name.
-        if (other.gameObject.name == "Left Rebounder")
+        if (other.gameObject.name == Constants.leftRebounderName)
         {
             particlePosition.x = -20f;
             particlePosition.y = Mathf.Clamp(particlePosition.y, gameParent.position.y - 8.5f, gameParent.position.y + 8.5f);
             
         }
-        else if(other.gameObject.name == "Right Rebounder")
+        else if(other.gameObject.name == Constants.rightRebounderName)
         {
             particlePosition.x = 20f;
             particlePosition.y = Mathf.Clamp(particlePosition.y, gameParent.position.y - 8.5f, gameParent.position.y + 8.5f);
         }
-        else if (other.gameObject.name == "Top Rebounder")
+        else if (other.gameObject.name == Constants.topRebounderName)
         {
             particlePosition.y = 10f + gameParent.position.y;
             particlePosition.x = Mathf.Clamp(particlePosition.x, -18.5f, 18.5f);
             particleGO.transform.rotation = Quaternion.Euler(0, 0, 0);
         }
-        else if (other.gameObject.name == "Bottom Rebounder")
+        else if (other.gameObject.name == Constants.bottomRebounderName)
         {
             particlePosition.y =  -10f + gameParent.position.y;
             particlePosition.x = Mathf.Clamp(particlePosition.x, -18.5f, 18.5f);

@@ -16,20 +16,20 @@ public class SettingsWindow : MonoBehaviour
     void OnEnable()
     {
         // Volume
-        musicVolumeSlider.value = PlayerPrefs.GetFloat("Music Volume", 1);
-        effectsVolumeSlider.value = PlayerPrefs.GetFloat("Effects Volume", 1);
+        musicVolumeSlider.value = PlayerPrefs.GetFloat(Constants.musicVolumePrefName, 1);
+        effectsVolumeSlider.value = PlayerPrefs.GetFloat(Constants.effectsVolumePrefName, 1);
     }
 
     public void OnMusicVolumeValueChanged(float value)
     {
-        PlayerPrefs.SetFloat("Music Volume", value);
+        PlayerPrefs.SetFloat(Constants.musicVolumePrefName, value);
         // The value is saved first, so UpdateVolume reads the new setting.
         Singleton<NeoDuoController>.Instance.UpdateVolume();
     }
 
     public void OnEffectsVolumeValueChanged(float value)
     {
-        PlayerPrefs.SetFloat("Effects Volume", value);
+        PlayerPrefs.SetFloat(Constants.effectsVolumePrefName, value);
         Singleton<NeoDuoController>.Instance.UpdateVolume();
     }
 
