@@ -74,7 +74,7 @@ public class ZoneSelect : Singleton<ZoneSelect>
 
     void Start()
     {
-        // These subscriptions are never removed in the code shown here.
+        // These subscriptions are never removed.
         Player.OnLevelChanged += UpdateTopBar;
         RealMoneyStore.OnPurchaseCompleted += UpdateTopBar;
         Store.OnPurchaseCompleted += UpdateTopBar;
