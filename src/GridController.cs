@@ -70,11 +70,11 @@ public class GridController : MonoBehaviour {
         currentColour.a = 0.5f;
 
         // The prefab must have at least two children, each with a ParticleSystem.
-        var psMain1 = particleGO.transform.GetChild(0).GetComponent<ParticleSystem>();
-        psMain1.startColor = currentColour;
+        var particleSystem1 = particleGO.transform.GetChild(0).GetComponent<ParticleSystem>();
+        particleSystem1.startColor = currentColour;
 
-        var psMain2 = particleGO.transform.GetChild(1).GetComponent<ParticleSystem>();
-        psMain2.startColor = currentColour;
+        var particleSystem2 = particleGO.transform.GetChild(1).GetComponent<ParticleSystem>();
+        particleSystem2.startColor = currentColour;
 
         // A second small push at the wall contact point, tinted with the game colour.
         vectorGrid.AddGridForce(new Vector3(particlePosition.x, particlePosition.y, 0),
